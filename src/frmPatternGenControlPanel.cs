@@ -1,0 +1,72 @@
+using System.Windows.Forms;
+
+namespace HD455
+{
+    public partial class frmPatternGenControlPanel : Form
+    {
+        #region Variables
+
+        UnitSettings unitSettings = new UnitSettings();
+        int ChannelNumber = 0;
+        byte[] deviceSettings = new byte[64];
+        /// <summary>
+        /// Holds the product code reported by the connected unit so a firmware file for a different
+        /// product can be rejected before upload.
+        /// </summary>
+        private byte _DeviceProductCode = 0; //added for early detection of correct firmware being uploaded
+        private bool _FileTransferInProgress = false;
+        bool PIC_Receiving_Data = false;
+        delegate void enableControlCallback(Control c, bool e);
+        #endregion Variables
+
+        public frmPatternGenControlPanel()
+        {
+            InitializeComponent();
+        }
+ 
+        #region ENUMS
+        /// <summary>
+        /// The values match FileUpload's PRODUCT_ constants and the product code byte used in files
+        /// and device replies.
+        /// </summary>
+        enum PELROTEC_PRODUCT { PRODUCT_HD455 = 2,
+                        PRODUCT_HD266 = 3,
+                        PRODUCT_HD275 = 4,
+                        PRODUCT_HD455_HW_VER_1_1 = 5,
+                        PRODUCT_HD266_HW_VER_1_1 = 6,
+                        PRODUCT_HD275_HW_VER_1_1 = 7
+                      };
+
+        /// <summary>
+        /// Values 0 to 6 are the byte stored in SMPTEdateEncoding; the order must not change.
+        /// </summary>
+        enum SMPTE_DATE_ENCODING { YYMMDD,       //0, before 2000
+                                   MMDDYY,       //1, before 2000
+                                   DDMMYY,       //2, before 2000
+                                   YYMMDD_Y2K,   //3, after 2000
+                                   MMDDYY_Y2K,   //4, after 2000
+                                   DDMMYY_Y2K,   //5, after 2000
+                                   FRANCE_Y2K    //6, after 2000
+                                 }
+
+        enum GEN_FRAME_TYPE{ A, B};
+        enum DVITC_READ_CONTROL
+        {
+            DIS = 0,
+            ON = 1
+        }
+
+        enum DVITC_GEN_CONTROL { DIS, ON };
+        /// <summary>
+        /// The position of each member is the byte value sent as RP188GenControl.
+        /// </summary>
+        enum RP188_GEN_CONTROL { DIS, A_ONLY, B_ONLY
+                                                , A_AND_B_SAME
+                                                , A_AND_B_INVERT};
+
+        enum GEN_MODES_6440 { CLEAR, COLOR_BARS, CROSS_HATCH, DOT_PATTERN, MIXER_TIMING, MONOSCOPE, RASTER_LINES, SMARTESTBAR, THREE_BY_TWO, CHECKFIELD, SMARTEST6, FIVE_STEP, FOURK_COLOR_BARS, FOURK_MULTI_BURSTS, FOURK_SMPTE_RP219, EBU_75_PERCENT, FOURK_BOWTIES, TEXT_ONLY, SWEEP, SCREEN, LISTBOX, BLUR_RAY, COLOR_BLOCK, HD_SPLIT, TIMING, FIVEK_BOWTIES_AND_CIRCLES, FIVEK_GRID, STRIPES, GENLOCK, GENLOCK_GAMMA, FOURK_37X2_67, LIGHTFIELD_INDICATOR };
+        enum READ_MODE { VITC, LTC, RP188 };
+        enum DATE_MODE { NONE, TEXT_OVERLAY, DVITC_READ, TEXT_OR_DVITC_READ, SVITC_READ };
+        #endregion ENUMS
+    }
+}
