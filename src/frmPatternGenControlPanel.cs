@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 
 namespace HD455
@@ -22,6 +23,14 @@ namespace HD455
         public frmPatternGenControlPanel()
         {
             InitializeComponent();
+            cmbDisplayMode1.Items.AddRange(Enum.GetNames(typeof(GEN_MODES_6440)));
+            cmbDisplayMode2.Items.AddRange(Enum.GetNames(typeof(GEN_MODES_6440)));
+            cmbReadMode.Items.AddRange(Enum.GetNames(typeof(READ_MODE)));
+            cmbDateMode.Items.AddRange(Enum.GetNames(typeof(DATE_MODE)));
+            cmbSMPTEdateEncoding.Items.AddRange(Enum.GetNames(typeof(SMPTE_DATE_ENCODING)));
+            cmbDVITCReadControl.Items.AddRange(Enum.GetNames(typeof(DVITC_READ_CONTROL)));
+            cmbDVITCGenControl.Items.AddRange(Enum.GetNames(typeof(DVITC_GEN_CONTROL)));
+            cmbRP188GenControl.Items.AddRange(Enum.GetNames(typeof(RP188_GEN_CONTROL)));
         }
  
         #region ENUMS
