@@ -595,8 +595,6 @@ namespace HD455
             cSettings.windowSettings[1].DisplayMode = settings[KEYER2_DISPLAYMODE_INDEX];
 
             cSettings.windowSettings[0].Text = "";
-            // Reads 30 bytes starting at offset 20. PackSettingsData writes the text starting at
-            // offset 21.
             for(int i = 0; i < 30; i++)
             {
                 cSettings.windowSettings[0].Text = cSettings.windowSettings[0].Text + Convert.ToString(Convert.ToChar(settings[(KEYER1_TEXT_INDEX+i)]));
@@ -679,7 +677,7 @@ namespace HD455
                 Data[i] = 0x20;
             }
 
-            Array.Copy(toConvert, 0, Data, 21, l);
+            Array.Copy(toConvert, 0, Data, KEYER1_TEXT_INDEX, l);
             Data[KEYER1_TEXT_LENGTH_INDEX] = (byte)l;
             Data[FLAGS_INDEX] = channelSettings.Flags;
             Data[READ_MODE_INDEX] =  channelSettings.ReadMode;

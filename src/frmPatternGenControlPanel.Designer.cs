@@ -107,6 +107,7 @@ namespace HD455
             this.btnConnect.Name = "btnConnect";
             this.btnConnect.Size = new System.Drawing.Size(110, 23);
             this.btnConnect.Text = "Connect";
+            this.btnConnect.Click += new System.EventHandler(this.btnConnect_Click);
             // 
             // lblProduct
             // 
@@ -128,6 +129,7 @@ namespace HD455
             this.nudChannel.Maximum = new decimal(new int[] { 5, 0, 0, 0 });
             this.nudChannel.Name = "nudChannel";
             this.nudChannel.Size = new System.Drawing.Size(50, 20);
+            this.nudChannel.ValueChanged += new System.EventHandler(this.nudChannel_ValueChanged);
             // 
             // btnReadSettings
             // 
@@ -135,6 +137,7 @@ namespace HD455
             this.btnReadSettings.Name = "btnReadSettings";
             this.btnReadSettings.Size = new System.Drawing.Size(110, 23);
             this.btnReadSettings.Text = "Read settings";
+            this.btnReadSettings.Click += new System.EventHandler(this.btnReadSettings_Click);
             // 
             // btnSendSettings
             // 
@@ -142,6 +145,7 @@ namespace HD455
             this.btnSendSettings.Name = "btnSendSettings";
             this.btnSendSettings.Size = new System.Drawing.Size(110, 23);
             this.btnSendSettings.Text = "Send settings";
+            this.btnSendSettings.Click += new System.EventHandler(this.btnSendSettings_Click);
             // 
             // grpWindow1
             // 

@@ -31,7 +31,115 @@ namespace HD455
             cmbDVITCReadControl.Items.AddRange(Enum.GetNames(typeof(DVITC_READ_CONTROL)));
             cmbDVITCGenControl.Items.AddRange(Enum.GetNames(typeof(DVITC_GEN_CONTROL)));
             cmbRP188GenControl.Items.AddRange(Enum.GetNames(typeof(RP188_GEN_CONTROL)));
+            ShowChannelSettings();
         }
+
+        #region Event Handlers
+        private void btnConnect_Click(object sender, EventArgs e)
+        {
+            if (FileUpload.IsConnected(ref deviceSettings))
+            {
+                _DeviceProductCode = deviceSettings[0];
+                lblProduct.Text = FileUpload.GetProductNameFromProductCode(_DeviceProductCode) + ", firmware " + deviceSettings[1] + "." + deviceSettings[2] + deviceSettings[3];
+            }
+            else
+            {
+                lblProduct.Text = "No unit connected";
+            }
+        }
+
+        private void nudChannel_ValueChanged(object sender, EventArgs e)
+        {
+            ChannelNumber = (int)nudChannel.Value;
+            ShowChannelSettings();
+        }
+
+        private void btnReadSettings_Click(object sender, EventArgs e)
+        {
+            if (!FileUpload.GetSettings(_DeviceProductCode, (byte)ChannelNumber, unitSettings))
+            {
+                lblStatus.Text = "The settings could not be read";
+                return;
+            }
+            if (ChannelNumber == 0)
+            {
+                nudChannel.Maximum = unitSettings.NumberOfChannels - 1;
+            }
+            ShowChannelSettings();
+            lblStatus.Text = "Settings read";
+        }
+
+        private void btnSendSettings_Click(object sender, EventArgs e)
+        {
+            ChannelSettings channel = unitSettings.channelSettings[ChannelNumber];
+            StoreWindowSetting(channel.windowSettings[0], cmbDisplayMode1, nudHorizSize1, nudVertSize1, nudHorizPosition1, nudVertPosition1, nudForegroundColor1, nudTransparency1, nudCharacterBrightness1, nudBackgroundBrightness1);
+            StoreWindowSetting(channel.windowSettings[1], cmbDisplayMode2, nudHorizSize2, nudVertSize2, nudHorizPosition2, nudVertPosition2, nudForegroundColor2, nudTransparency2, nudCharacterBrightness2, nudBackgroundBrightness2);
+            channel.windowSettings[0].Text = txtText1.Text;
+            channel.ReadMode = (byte)cmbReadMode.SelectedIndex;
+            channel.DateMode = (byte)cmbDateMode.SelectedIndex;
+            channel.SMPTEdateEncoding = (byte)cmbSMPTEdateEncoding.SelectedIndex;
+            channel.DVITCReadControl = (byte)cmbDVITCReadControl.SelectedIndex;
+            channel.DVITCGenControl = (byte)cmbDVITCGenControl.SelectedIndex;
+            channel.RP188GenControl = (byte)cmbRP188GenControl.SelectedIndex;
+            channel.Timezone = (byte)nudTimezone.Value;
+            channel.Flags = (byte)nudFlags.Value;
+            if (FileUpload.SendSettings(ref unitSettings.channelSettings[ChannelNumber], (byte)ChannelNumber, _DeviceProductCode) == 1)
+            {
+                lblStatus.Text = "Settings sent";
+            }
+            else
+            {
+                lblStatus.Text = "No unit connected";
+            }
+        }
+        #endregion Event Handlers
+
+        #region Settings Display
+        /// <summary>
+        /// Shows the selected channel's stored values in the controls.
+        /// </summary>
+        private void ShowChannelSettings()
+        {
+            ChannelSettings channel = unitSettings.channelSettings[ChannelNumber];
+            ShowWindowSetting(channel.windowSettings[0], cmbDisplayMode1, nudHorizSize1, nudVertSize1, nudHorizPosition1, nudVertPosition1, nudForegroundColor1, nudTransparency1, nudCharacterBrightness1, nudBackgroundBrightness1);
+            ShowWindowSetting(channel.windowSettings[1], cmbDisplayMode2, nudHorizSize2, nudVertSize2, nudHorizPosition2, nudVertPosition2, nudForegroundColor2, nudTransparency2, nudCharacterBrightness2, nudBackgroundBrightness2);
+            txtText1.Text = channel.windowSettings[0].Text;
+            cmbReadMode.SelectedIndex = channel.ReadMode;
+            cmbDateMode.SelectedIndex = channel.DateMode;
+            cmbSMPTEdateEncoding.SelectedIndex = channel.SMPTEdateEncoding;
+            cmbDVITCReadControl.SelectedIndex = channel.DVITCReadControl;
+            cmbDVITCGenControl.SelectedIndex = channel.DVITCGenControl;
+            cmbRP188GenControl.SelectedIndex = channel.RP188GenControl;
+            nudTimezone.Value = channel.Timezone;
+            nudFlags.Value = channel.Flags;
+        }
+
+        private void ShowWindowSetting(WindowSetting window, ComboBox displayMode, NumericUpDown horizSize, NumericUpDown vertSize, NumericUpDown horizPosition, NumericUpDown vertPosition, NumericUpDown foregroundColor, NumericUpDown transparency, NumericUpDown characterBrightness, NumericUpDown backgroundBrightness)
+        {
+            displayMode.SelectedIndex = window.DisplayMode;
+            horizSize.Value = window.HorizSize;
+            vertSize.Value = window.VertSize;
+            horizPosition.Value = window.HorizPosition;
+            vertPosition.Value = window.VertPosition;
+            foregroundColor.Value = window.ForegroundColor;
+            transparency.Value = window.Transparency;
+            characterBrightness.Value = window.CharacterBrightness;
+            backgroundBrightness.Value = window.BackgroundBrightness;
+        }
+
+        private void StoreWindowSetting(WindowSetting window, ComboBox displayMode, NumericUpDown horizSize, NumericUpDown vertSize, NumericUpDown horizPosition, NumericUpDown vertPosition, NumericUpDown foregroundColor, NumericUpDown transparency, NumericUpDown characterBrightness, NumericUpDown backgroundBrightness)
+        {
+            window.DisplayMode = (byte)displayMode.SelectedIndex;
+            window.HorizSize = (byte)horizSize.Value;
+            window.VertSize = (byte)vertSize.Value;
+            window.HorizPosition = (byte)horizPosition.Value;
+            window.VertPosition = (byte)vertPosition.Value;
+            window.ForegroundColor = (byte)foregroundColor.Value;
+            window.Transparency = (byte)transparency.Value;
+            window.CharacterBrightness = (byte)characterBrightness.Value;
+            window.BackgroundBrightness = (byte)backgroundBrightness.Value;
+        }
+        #endregion Settings Display
  
         #region ENUMS
         /// <summary>
