@@ -779,8 +779,7 @@ namespace HD455
 
         static int SendHeaderPacket6440(ref byte[] fData)
         {
-            // With no device found, this returns success.
-            if (!AtmelHIDwrapper.FindHIDdevice()) return (int) WAS_SUCCESSFUL;
+            if (!AtmelHIDwrapper.FindHIDdevice()) return (int) ERROR_NO_CONNECTION;
             
             byte[] ToSend = new byte[64];
             ToSend[0] = 0x99;

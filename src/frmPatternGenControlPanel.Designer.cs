@@ -606,6 +606,7 @@ namespace HD455
             this.btnUploadFirmware.Name = "btnUploadFirmware";
             this.btnUploadFirmware.Size = new System.Drawing.Size(140, 23);
             this.btnUploadFirmware.Text = "Upload firmware...";
+            this.btnUploadFirmware.Click += new System.EventHandler(this.btnUploadFirmware_Click);
             // 
             // btnUpload6440
             // 
@@ -613,6 +614,7 @@ namespace HD455
             this.btnUpload6440.Name = "btnUpload6440";
             this.btnUpload6440.Size = new System.Drawing.Size(140, 23);
             this.btnUpload6440.Text = "Upload 6440 file...";
+            this.btnUpload6440.Click += new System.EventHandler(this.btnUpload6440_Click);
             // 
             // progressBar
             // 

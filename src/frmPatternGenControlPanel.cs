@@ -92,7 +92,103 @@ namespace HD455
                 lblStatus.Text = "No unit connected";
             }
         }
+
+        private void btnUploadFirmware_Click(object sender, EventArgs e)
+        {
+            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            {
+                UploadFirmwareFile(openFileDialog.FileName);
+            }
+        }
+
+        private void btnUpload6440_Click(object sender, EventArgs e)
+        {
+            if (openFileDialog.ShowDialog() == DialogResult.OK)
+            {
+                Upload6440File(openFileDialog.FileName);
+            }
+        }
+
+        private void FileUpload_FileUploadStatusChanged(FileUploadStatusArgs e)
+        {
+            lblStatus.Text = e.Status;
+            progressBar.Value = e.PercentageDone;
+        }
         #endregion Event Handlers
+
+        #region Uploads
+        /// <summary>
+        /// Checks the firmware file against the connected unit, then uploads it.
+        /// </summary>
+        internal void UploadFirmwareFile(string fileName)
+        {
+            byte[] fileArray = null;
+            switch (FileUpload.ValidateFile(fileName, ref fileArray, _DeviceProductCode, deviceSettings[1], deviceSettings[2], deviceSettings[3]))
+            {
+                case FileUpload.ERROR_CRC_SOURCE_FILE:
+                    lblStatus.Text = "The file's CRC is wrong";
+                    return;
+                case FileUpload.ERROR_INVALID_PRODUCT_CODE:
+                    lblStatus.Text = "The file is for another product";
+                    return;
+                case FileUpload.ERROR_FILE_INVALID_VERSION:
+                    lblStatus.Text = "The file's version is not newer than the unit's";
+                    return;
+            }
+            SetFileTransferInProgress(true);
+            int result = FileUpload.UploadFile(ref fileArray);
+            SetFileTransferInProgress(false);
+            if (result == FileUpload.WAS_SUCCESSFUL)
+            {
+                lblStatus.Text = "Firmware uploaded";
+            }
+            else if (result == FileUpload.ERROR_INVALID_PRODUCT_CODE)
+            {
+                lblStatus.Text = "The unit refused the file";
+            }
+            else
+            {
+                lblStatus.Text = "No unit connected";
+            }
+        }
+
+        internal void Upload6440File(string fileName)
+        {
+            byte[] fileArray = null;
+            FileUpload.OpenFileAndFillArray(fileName, ref fileArray);
+            SetFileTransferInProgress(true);
+            int result = FileUpload.Upload6440File(fileArray);
+            SetFileTransferInProgress(false);
+            if (result == FileUpload.WAS_SUCCESSFUL)
+            {
+                lblStatus.Text = "6440 file uploaded";
+            }
+            else
+            {
+                lblStatus.Text = "No unit connected";
+            }
+        }
+
+        /// <summary>
+        /// While a file is sent, the window shows its progress and its buttons are disabled.
+        /// </summary>
+        private void SetFileTransferInProgress(bool inProgress)
+        {
+            _FileTransferInProgress = inProgress;
+            if (inProgress)
+            {
+                FileUpload.FileUploadStatusChanged += FileUpload_FileUploadStatusChanged;
+            }
+            else
+            {
+                FileUpload.FileUploadStatusChanged -= FileUpload_FileUploadStatusChanged;
+            }
+            foreach (Button button in new Button[] { btnConnect, btnReadSettings, btnSendSettings, btnUploadFirmware, btnUpload6440 })
+            {
+                button.Enabled = !inProgress;
+            }
+        }
+        #endregion Uploads
 
         #region Settings Display
         /// <summary>
