@@ -364,6 +364,7 @@ namespace HD455
         {
             // The CRC covers everything after the 16-byte header and is compared with header bytes
             // 6 and 7, high byte first.
+            if (fArray.Length < INDEX_START_OF_FILE) return false;
             byte[] DataArray = new byte[fArray.Length - 16];
             Array.Copy(fArray, 16, DataArray, 0, DataArray.Length);
 
@@ -520,12 +521,12 @@ namespace HD455
             for (i = 0; i < SETTINGS_RECEIVE_TRANSFER_PACKETS; i++)
             {
                 int j = 0;
-                // Polls up to about 62 times at 200 ms, roughly 12 seconds, before giving up. On
-                // that path the device is not closed.
+                // Polls up to about 62 times at 200 ms, roughly 12 seconds, before giving up.
                 while (!AtmelHIDwrapper.ReadData(recBuffer))
                 {
                     if (j++ > 60)
                     {
+                        AtmelHIDwrapper.CloseDevice();
                         return false;
                     }
                     System.Threading.Thread.Sleep(200);
@@ -769,10 +770,12 @@ namespace HD455
             if (status == (int)WAS_SUCCESSFUL)
             {
                 status = Send6440FileData(ref file);
+                AtmelHIDwrapper.CloseDevice();
                 return status;
             }
             else
             {
+                AtmelHIDwrapper.CloseDevice();
                 return status;
             }
         }
