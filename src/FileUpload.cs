@@ -330,7 +330,7 @@ namespace HD455
         /// <summary>
         /// Thread.Abort is used to end the endless read loop in ReadThread.
         /// </summary>
-        static private void DetroyReceiveThread()
+        static private void DestroyReceiveThread()
         {
             if (rdThread != null)
             {
@@ -410,14 +410,14 @@ namespace HD455
         public static bool CheckMajorMinor(byte[] fArray, byte deviceMajor, byte deviceMinor1, byte deviceMinor2)
         {
             byte fileMajorVersion = fArray[0];
-            byte fileMiniorVersion = fArray[1];
+            byte fileMinorVersion = fArray[1];
             // The device minor arrives as two 4-bit parts packed into one byte. Example: minor1 =
             // 2 and minor2 = 5 give 0x25. The file's minor byte is compared against this packed
             // form.
             byte deviceMinorVersion = (byte)((deviceMinor1 << 4) | deviceMinor2);
             // A file is accepted only if its version is strictly newer; an equal version is
             // rejected.
-            if ((fileMajorVersion > deviceMajor) || ((fileMajorVersion == deviceMajor) && (fileMiniorVersion > deviceMinorVersion))) return true;
+            if ((fileMajorVersion > deviceMajor) || ((fileMajorVersion == deviceMajor) && (fileMinorVersion > deviceMinorVersion))) return true;
             return false;
             
         }
