@@ -202,21 +202,19 @@ namespace HD455
             ToSend[7] = hData[2];
             ToSend[8] = hData[3];
             ToSend[9] = hData[4];
-            // These KEYERn index constants are used here only as packet offsets 10 to 14; they
-            // match the header layout, not keyer settings.
-            ToSend[KEYER1_TRANSPARENCY_INDEX] = hData[5];
+            ToSend[10] = hData[5];
             // Page count is the data length divided by 264 with the remainder dropped, so a
             // trailing partial page is never sent. Example: 5300 data bytes gives 20 pages (5280
             // bytes), and the last 20 bytes are dropped.
             ushort FileSize = (ushort)(fData.Length / DATAFLASH_PAGE_SIZE);
-            ToSend[KEYER2_DISPLAYMODE_INDEX] = (byte)(FileSize / 256);
-            ToSend[KEYER2_HORZ_SIZE_INDEX] = (byte)(FileSize % 256);
+            ToSend[11] = (byte)(FileSize / 256);
+            ToSend[12] = (byte)(FileSize % 256);
             // The header CRC covers every data byte, including any partial trailing page that
             // SendFileData does not send.
             ushort FileCrc = crc.getMessageCrc(fData, (uint)fData.Length, 0);
-            ToSend[KEYER2_VERT_POS_INDEX] = (byte)(FileCrc / 256);
-            ToSend[KEYER2_HORZ_POS_INDEX] = (byte)(FileCrc % 256);
-            for (int i = KEYER2_VERT_SIZE_INDEX; i < 63; i++)
+            ToSend[13] = (byte)(FileCrc / 256);
+            ToSend[14] = (byte)(FileCrc % 256);
+            for (int i = 15; i < 63; i++)
             {
                 ToSend[i] = 0x0;
             }
@@ -535,9 +533,9 @@ namespace HD455
             }
             AtmelHIDwrapper.CloseDevice();
              
-            // A valid reply starts with 0xFF, which equals ERROR_NO_CONNECTION as a byte and also
-            // equals SETTINGS_DATA_START_CHAR. It must end with SETTINGS_DATA_END_CHAR at byte 63.
-            if (DataArray[0] == (byte)ERROR_NO_CONNECTION && DataArray[(TOTAL_SETTINGS_TRANSFER_LENGTH - 1)] == SETTINGS_DATA_END_CHAR)
+            // A valid reply starts with SETTINGS_DATA_START_CHAR and ends with SETTINGS_DATA_END_CHAR
+            // at byte 63.
+            if (DataArray[0] == SETTINGS_DATA_START_CHAR && DataArray[(TOTAL_SETTINGS_TRANSFER_LENGTH - 1)] == SETTINGS_DATA_END_CHAR)
             {
                 StoreSettings(productCode, ref DataArray, unitSettings, ChannelNumber);
             }
@@ -627,15 +625,15 @@ namespace HD455
                 cSettings.Flags = settings[FLAGS_INDEX];
             break;		
             case PRODUCT_HD_455:			
-                cSettings.DVITCGenControl = settings[SMPTE_DATE_ENCODING_INDEX];
+                cSettings.DVITCGenControl = settings[DV_GEN_CONTROL_INDEX];
                 cSettings.DVITCReadControl = settings[DV_READ_CONTROL_INDEX];
-                cSettings.RP188GenControl = settings[TIMEZONE_INDEX];
+                cSettings.RP188GenControl = settings[RP188_GEN_CONTROL_INDEX];
                 cSettings.Flags = settings[FLAGS_INDEX];
             break;		
             case PRODUCT_HD_455_HW_VER_1_1:			
-                cSettings.DVITCGenControl = settings[SMPTE_DATE_ENCODING_INDEX];
+                cSettings.DVITCGenControl = settings[DV_GEN_CONTROL_INDEX];
                 cSettings.DVITCReadControl = settings[DV_READ_CONTROL_INDEX];
-                cSettings.RP188GenControl = settings[TIMEZONE_INDEX];
+                cSettings.RP188GenControl = settings[RP188_GEN_CONTROL_INDEX];
                 cSettings.Flags = settings[FLAGS_INDEX];
             break;	
             }
@@ -701,14 +699,14 @@ namespace HD455
                 case PRODUCT_HD_275_HW_VER_1_1:
                     break;                     
                 case PRODUCT_HD_455:
-                    Data[SMPTE_DATE_ENCODING_INDEX] = channelSettings.DVITCGenControl;
+                    Data[DV_GEN_CONTROL_INDEX] = channelSettings.DVITCGenControl;
                     Data[DV_READ_CONTROL_INDEX] = (byte)channelSettings.DVITCReadControl;
-                    Data[TIMEZONE_INDEX] = channelSettings.RP188GenControl;
+                    Data[RP188_GEN_CONTROL_INDEX] = channelSettings.RP188GenControl;
                     break;
                 case PRODUCT_HD_455_HW_VER_1_1:
-                    Data[SMPTE_DATE_ENCODING_INDEX] = channelSettings.DVITCGenControl;
+                    Data[DV_GEN_CONTROL_INDEX] = channelSettings.DVITCGenControl;
                     Data[DV_READ_CONTROL_INDEX] = (byte)channelSettings.DVITCReadControl;
-                    Data[TIMEZONE_INDEX] = channelSettings.RP188GenControl;
+                    Data[RP188_GEN_CONTROL_INDEX] = channelSettings.RP188GenControl;
                     break;               
             }
 	        // Byte 63 carries the end marker that GetSettings expects on replies.
