@@ -122,7 +122,7 @@ namespace HD455
             ToSend[1] = 0xAA;
             ToSend[2] = 0x66;
             ToSend[3] = 0x55;
-            ToSend[4] = 0x0;
+            ToSend[4] = COMMAND_QUERY_PRODUCT_INFO;
             // The loop stops at 62, so byte 63 keeps its zero from array creation.
             for (int i = 5; i < 63; i++)
             {
@@ -148,7 +148,7 @@ namespace HD455
             }
             // Copies 6 bytes starting at offset 4, where the product code sits, whether or not a
             // reply arrived. With no reply they are zeros. productInfo must hold at least 6 bytes.
-            Array.Copy(recBuffer, 4, productInfo, 0, 6);
+            Array.Copy(recBuffer, INDEX_RESPONSE_PRODUCT_INFO, productInfo, 0, 6);
              
              AtmelHIDwrapper.CloseDevice();
              return true;
@@ -160,12 +160,12 @@ namespace HD455
         /// <returns></returns>
         static private int UploadFileProc(ref byte[] fArray)
         {
-            byte[] HeaderArray = new byte[16];
-            Array.Copy(fArray, 0, HeaderArray, 0, 16);
+            byte[] HeaderArray = new byte[INDEX_START_OF_FILE];
+            Array.Copy(fArray, 0, HeaderArray, 0, INDEX_START_OF_FILE);
 
             // Throws if the file is shorter than the 16-byte header.
-            byte[] DataArray = new byte[fArray.Length - 16];
-            Array.Copy(fArray, 16, DataArray, 0, DataArray.Length);
+            byte[] DataArray = new byte[fArray.Length - INDEX_START_OF_FILE];
+            Array.Copy(fArray, INDEX_START_OF_FILE, DataArray, 0, DataArray.Length);
 
             // Send Header packet
             int result = SendHeaderPacket(ref HeaderArray, ref DataArray);
@@ -195,14 +195,14 @@ namespace HD455
             ToSend[1] = 0xAA;
             ToSend[2] = 0x66;
             ToSend[3] = 0x55;
-            ToSend[4] = 0x1;
-            ToSend[5] = hData[0];
-            ToSend[6] = hData[1];
-            _FileProductCode = hData[2];
-            ToSend[7] = hData[2];
-            ToSend[8] = hData[3];
-            ToSend[9] = hData[4];
-            ToSend[10] = hData[5];
+            ToSend[4] = COMMAND_UPLOAD_FILE;
+            ToSend[5] = hData[INDEX_VERSION_MAJOR];
+            ToSend[6] = hData[INDEX_VERSION_MINOR];
+            _FileProductCode = hData[INDEX_PRODUCT_CODE];
+            ToSend[7] = hData[INDEX_PRODUCT_CODE];
+            ToSend[8] = hData[INDEX_RELEASE_MONTH];
+            ToSend[9] = hData[INDEX_RELEASE_DAY];
+            ToSend[10] = hData[INDEX_RELEASE_YEAR];
             // Page count is the data length divided by 264 with the remainder dropped, so a
             // trailing partial page is never sent. Example: 5300 data bytes gives 20 pages (5280
             // bytes), and the last 20 bytes are dropped.
@@ -232,7 +232,7 @@ namespace HD455
                 {
                     // Response byte 4 must equal the file's product code, taken from header byte
                     // 2, or the upload stops before any page is sent.
-                    if (_FileProductCode == recBuffer[4])
+                    if (_FileProductCode == recBuffer[INDEX_RESPONSE_PRODUCT_CODE])
                     {
                         return (int)WAS_SUCCESSFUL;
                     }
@@ -363,8 +363,8 @@ namespace HD455
             // The CRC covers everything after the 16-byte header and is compared with header bytes
             // 6 and 7, high byte first.
             if (fArray.Length < INDEX_START_OF_FILE) return false;
-            byte[] DataArray = new byte[fArray.Length - 16];
-            Array.Copy(fArray, 16, DataArray, 0, DataArray.Length);
+            byte[] DataArray = new byte[fArray.Length - INDEX_START_OF_FILE];
+            Array.Copy(fArray, INDEX_START_OF_FILE, DataArray, 0, DataArray.Length);
 
             ushort FileCrc = crc.getMessageCrc(DataArray, (uint)DataArray.Length, 0);
             byte FileCrc1 = (byte)(FileCrc / 256);
@@ -400,15 +400,15 @@ namespace HD455
 
         public static bool CheckProductCode(byte[] fArray, byte deviceProductCode)
         {
-            byte fileProductCode = fArray[2];
+            byte fileProductCode = fArray[INDEX_PRODUCT_CODE];
             if (fileProductCode == deviceProductCode) return true;
             return false;
         }
 
         public static bool CheckMajorMinor(byte[] fArray, byte deviceMajor, byte deviceMinor1, byte deviceMinor2)
         {
-            byte fileMajorVersion = fArray[0];
-            byte fileMinorVersion = fArray[1];
+            byte fileMajorVersion = fArray[INDEX_VERSION_MAJOR];
+            byte fileMinorVersion = fArray[INDEX_VERSION_MINOR];
             // The device minor arrives as two 4-bit parts packed into one byte. Example: minor1 =
             // 2 and minor2 = 5 give 0x25. The file's minor byte is compared against this packed
             // form.
