@@ -19,30 +19,30 @@ namespace HD455
 
         #region Constants
         
-        public const byte PRODUCT_HD_455 = (byte)2;
-        public const byte PRODUCT_HD_266 = (byte)3;
-        public const byte PRODUCT_HD_275 = (byte)4;
-        public const byte PRODUCT_HD_455_HW_VER_1_1 = (byte)5;
-        public const byte PRODUCT_HD_266_HW_VER_1_1 = (byte)6;
-        public const byte PRODUCT_HD_275_HW_VER_1_1 = (byte)7;
+        public const byte PRODUCT_HD_455 = 2;
+        public const byte PRODUCT_HD_266 = 3;
+        public const byte PRODUCT_HD_275 = 4;
+        public const byte PRODUCT_HD_455_HW_VER_1_1 = 5;
+        public const byte PRODUCT_HD_266_HW_VER_1_1 = 6;
+        public const byte PRODUCT_HD_275_HW_VER_1_1 = 7;
 
-        public const int DATAFLASH_PAGE_SIZE = (int)264;
+        public const int DATAFLASH_PAGE_SIZE = 264;
 
-        public const int INDEX_VERSION_MAJOR = (int)0;
-        public const int INDEX_VERSION_MINOR = (int)1;
-        public const int INDEX_PRODUCT_CODE = (int)2;
-        public const int INDEX_RELEASE_MONTH = (int)3;
-        public const int INDEX_RELEASE_DAY = (int)4;
-        public const int INDEX_RELEASE_YEAR = (int)5;
-        public const int INDEX_CRC1 = (int)6;
-        public const int INDEX_CRC2 = (int)7;
-        public const int INDEX_START_OF_FILE = (int)16;
+        public const int INDEX_VERSION_MAJOR = 0;
+        public const int INDEX_VERSION_MINOR = 1;
+        public const int INDEX_PRODUCT_CODE = 2;
+        public const int INDEX_RELEASE_MONTH = 3;
+        public const int INDEX_RELEASE_DAY = 4;
+        public const int INDEX_RELEASE_YEAR = 5;
+        public const int INDEX_CRC1 = 6;
+        public const int INDEX_CRC2 = 7;
+        public const int INDEX_START_OF_FILE = 16;
 
-        public const int COMMAND_QUERY_PRODUCT_INFO = (int)0;
-        public const int COMMAND_UPLOAD_FILE = (int)1;
-        public const int COMMAND_UPDATE_SETTINGS = (int)2;
-        public const int COMMAND_TRANSFER_SERIAL_DATA = (int)3;
-        public const int COMMAND_UPLOAD_6440_FILE = (int)4;
+        public const int COMMAND_QUERY_PRODUCT_INFO = 0;
+        public const int COMMAND_UPLOAD_FILE = 1;
+        public const int COMMAND_UPDATE_SETTINGS = 2;
+        public const int COMMAND_TRANSFER_SERIAL_DATA = 3;
+        public const int COMMAND_UPLOAD_6440_FILE = 4;
         public const byte SETTINGS_DATA_START_CHAR = 0xFF;
         public const byte SETTINGS_DATA_END_CHAR = 0xF2;
         public const byte QUERY_SETTINGS_DATA = 0xF1;
@@ -105,7 +105,7 @@ namespace HD455
             if (!AtmelHIDwrapper.FindHIDdevice())
             {
                 AtmelHIDwrapper.CloseDevice();
-                return (int)ERROR_NO_CONNECTION;
+                return ERROR_NO_CONNECTION;
             }
             int status = UploadFileProc(ref fArray);
             AtmelHIDwrapper.CloseDevice();
@@ -170,7 +170,7 @@ namespace HD455
             // Send Header packet
             int result = SendHeaderPacket(ref HeaderArray, ref DataArray);
 
-            if (result == (int)WAS_SUCCESSFUL)
+            if (result == WAS_SUCCESSFUL)
             {
                 result = SendFileData(ref DataArray);
             }
@@ -234,11 +234,11 @@ namespace HD455
                     // 2, or the upload stops before any page is sent.
                     if (_FileProductCode == recBuffer[INDEX_RESPONSE_PRODUCT_CODE])
                     {
-                        return (int)WAS_SUCCESSFUL;
+                        return WAS_SUCCESSFUL;
                     }
                     else
                     {
-                        return (int)ERROR_INVALID_PRODUCT_CODE;
+                        return ERROR_INVALID_PRODUCT_CODE;
                     }
                 }
                 System.Threading.Thread.Sleep(200);
@@ -246,7 +246,7 @@ namespace HD455
                 
             }
  
-            return (int)ERROR_NO_CONNECTION;
+            return ERROR_NO_CONNECTION;
         }
 
         /// <summary>
@@ -301,7 +301,7 @@ namespace HD455
             // device.
             System.Threading.Thread.Sleep(1000);
             Application.DoEvents();
-            return (int)WAS_SUCCESSFUL;
+            return WAS_SUCCESSFUL;
         }
 
         /// <summary>
@@ -431,20 +431,20 @@ namespace HD455
 
             if (!CheckCRC(fileArray))
             {
-                return (int)ERROR_CRC_SOURCE_FILE;
+                return ERROR_CRC_SOURCE_FILE;
             }
 
             if (!CheckProductCode(fileArray, deviceProductCode))
             {
-                return (int)ERROR_INVALID_PRODUCT_CODE;
+                return ERROR_INVALID_PRODUCT_CODE;
             }
 
             if (!CheckMajorMinor(fileArray, deviceMajor, deviceMinor1, deviceMinor2))
             {
-                return (int)ERROR_FILE_INVALID_VERSION;
+                return ERROR_FILE_INVALID_VERSION;
             }
 
-            return (int)WAS_SUCCESSFUL;
+            return WAS_SUCCESSFUL;
             
         }
         #endregion Validation Functions
@@ -664,8 +664,7 @@ namespace HD455
             Data[KEYER2_TRANSPARENCY_INDEX] = (byte)channelSettings.windowSettings[1].Transparency;
             System.Text.ASCIIEncoding enc = new System.Text.ASCIIEncoding();
 	  
-            byte[] toConvert = null;
-            toConvert = enc.GetBytes(channelSettings.windowSettings[0].Text);
+            byte[] toConvert = enc.GetBytes(channelSettings.windowSettings[0].Text);
             int l = toConvert.GetLength(0);
             // Text is truncated to 30 ASCII bytes; characters outside ASCII are encoded by
             // ASCIIEncoding's replacement.
@@ -765,7 +764,7 @@ namespace HD455
             
             int status = SendHeaderPacket6440(ref file);
 
-            if (status == (int)WAS_SUCCESSFUL)
+            if (status == WAS_SUCCESSFUL)
             {
                 status = Send6440FileData(ref file);
                 AtmelHIDwrapper.CloseDevice();
@@ -780,7 +779,7 @@ namespace HD455
 
         static int SendHeaderPacket6440(ref byte[] fData)
         {
-            if (!AtmelHIDwrapper.FindHIDdevice()) return (int) ERROR_NO_CONNECTION;
+            if (!AtmelHIDwrapper.FindHIDdevice()) return ERROR_NO_CONNECTION;
             
             byte[] ToSend = new byte[64];
             ToSend[0] = 0x99;
@@ -806,13 +805,13 @@ namespace HD455
                 // Any reply counts as acceptance; no product code is checked.
                 if (AtmelHIDwrapper.ReadData(recBuffer))
                 {
-                    return (int)WAS_SUCCESSFUL;
+                    return WAS_SUCCESSFUL;
                 }
                 System.Threading.Thread.Sleep(200);
                 j++;
             }
 
-              return (int)ERROR_NO_CONNECTION;
+              return ERROR_NO_CONNECTION;
         }
 
         static private int Send6440FileData(ref byte[] fData)
@@ -839,7 +838,7 @@ namespace HD455
             OnFileUploadStatusChanged(fs);
             System.Threading.Thread.Sleep(1000);
             Application.DoEvents();
-            return (int)WAS_SUCCESSFUL;
+            return WAS_SUCCESSFUL;
         }
           
         private static void OnFileUploadStatusChanged(FileUploadStatusArgs fa)
